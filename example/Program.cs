@@ -34,11 +34,12 @@ namespace Example
             string binderName = args[1];
             string sleeve = args[2];
             string discName = args[3];
+            bool binderExists = Binder.Exists(binderName);
             Console.WriteLine();
-            Console.WriteLine("Binder.Exists(\"{0}\"): {1}", binderName, Binder.Exists(binderName));
+            Console.WriteLine("Binder.Exists(\"{0}\"): {1}", binderName, binderExists);
             Console.WriteLine("Binder.SleeveOccupied(\"{0}\", \"{1}\"): {2}", sleeve, binderName, Binder.SleeveOccupied(sleeve, binderName));
             Console.WriteLine("Disc.Exists(\"{0}\"): {1}", discName, Disc.Exists(discName));
-            if (Binder.Exists(binderName))
+            if (binderExists)
             {
                 Console.WriteLine("Binder.GetBinderByName(\"{0}\").Discs:", binderName);
                 foreach (Disc disc in Binder.GetBinderByName(binderName).Discs)
