@@ -42,8 +42,16 @@ namespace Example
             if (binderExists)
             {
                 Console.WriteLine("Binder.GetBinderByName(\"{0}\").Discs:", binderName);
-                foreach (Disc disc in Binder.GetBinderByName(binderName).Discs)
-                    Console.WriteLine("  Sleeve {0}: {1}", disc.Sleeve, disc.Name);
+                try
+                {
+                    foreach (Disc disc in Binder.GetBinderByName(binderName).Discs)
+                        Console.WriteLine("  Sleeve {0}: {1}", disc.Sleeve, disc.Name);
+                }
+                catch (InvalidOperationException e)
+                {
+                    // Two binders share the name.
+                    Console.WriteLine("  " + e.Message);
+                }
             }
         }
     }

@@ -31,15 +31,14 @@ namespace CD_Beaver.BusinessObjects
         }
 
         /// <summary>
-        /// Single throws InvalidOperationException on zero or several matches, so two binders
-        /// sharing a name also report false.
+        /// True when one or more binders have this name.
         /// </summary>
         public static bool Exists(string name)
         {
             Binder b = null;
             try
             {
-                b = Globals.Binders.Where(binder => binder.Name == name).Single<Binder>();
+                b = Globals.Binders.Where(binder => binder.Name == name).FirstOrDefault<Binder>();
             }
             catch (InvalidOperationException)
             { }
@@ -47,15 +46,15 @@ namespace CD_Beaver.BusinessObjects
         }
 
         /// <summary>
-        /// A sleeve holding two discs in the same binder makes Single throw, so this then returns
-        /// false. A disc with no binder throws NullReferenceException here.
+        /// True when one or more discs of the binder are in this sleeve. A disc with no binder
+        /// throws NullReferenceException here.
         /// </summary>
         public static bool SleeveOccupied(string sleeve, string binderName)
         {
             Disc d = null;
             try
             {
-                d = Globals.Discs.Where(disc => disc.Sleeve == sleeve && disc.Binder.Name == binderName).Single<Disc>();
+                d = Globals.Discs.Where(disc => disc.Sleeve == sleeve && disc.Binder.Name == binderName).FirstOrDefault<Disc>();
             }
             catch (InvalidOperationException)
             { }

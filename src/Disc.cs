@@ -56,15 +56,14 @@ namespace CD_Beaver.BusinessObjects
         }
 
         /// <summary>
-        /// Names are compared across all binders; a name on two discs anywhere makes Single throw,
-        /// so it reports false, as does no match.
+        /// Names are compared across all binders; true when one or more discs have this name.
         /// </summary>
         public static bool Exists(string name)
         {
             Disc d = null;
             try
             {
-                d = Globals.Discs.Where(disc => disc.Name == name).Single<Disc>();
+                d = Globals.Discs.Where(disc => disc.Name == name).FirstOrDefault<Disc>();
             }
             catch (InvalidOperationException)
             { }

@@ -22,6 +22,10 @@ namespace CD_Beaver.BusinessObjects.Tests
             "</files>" +
             "</database>";
 
+        // A second disc named Backup in the same sleeve of Work.
+        private static readonly string TwoBackups = Sample.Replace("</discs>",
+            "<disc name=\"Backup\" binder=\"Work\" sleeve=\"2\" size=\"1\" label=\"\" comments=\"\"/></discs>");
+
         private static void Load(string xml)
         {
             string path = System.IO.Path.GetTempFileName();
@@ -85,6 +89,9 @@ namespace CD_Beaver.BusinessObjects.Tests
 
             Assert.True(Binder.Exists("Music"));
             Assert.False(Binder.Exists("Nowhere"));
+
+            Load(Sample.Replace("</binders>", "<binder name=\"Music\"/></binders>"));
+            Assert.True(Binder.Exists("Music"));
         }
 
         [Fact]
@@ -94,6 +101,9 @@ namespace CD_Beaver.BusinessObjects.Tests
 
             Assert.True(Binder.SleeveOccupied("2", "Work"));
             Assert.False(Binder.SleeveOccupied("2", "Music"));
+
+            Load(TwoBackups);
+            Assert.True(Binder.SleeveOccupied("2", "Work"));
         }
 
         [Fact]
@@ -103,6 +113,9 @@ namespace CD_Beaver.BusinessObjects.Tests
 
             Assert.True(Disc.Exists("Backup"));
             Assert.False(Disc.Exists("Lost"));
+
+            Load(TwoBackups);
+            Assert.True(Disc.Exists("Backup"));
         }
     }
 }
