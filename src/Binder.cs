@@ -26,8 +26,7 @@ namespace CD_Beaver.BusinessObjects
         /// </summary>
         public static Binder GetBinderByName(string name)
         {
-            Binder b = Globals.Binders.Where(binder => binder.Name == name).Single<Binder>();
-            return b;
+            return Globals.Binders.Where(binder => binder.Name == name).Single<Binder>();
         }
 
         /// <summary>
